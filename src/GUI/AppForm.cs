@@ -433,7 +433,9 @@ namespace IxroVik.GUI
 		private void AppForm_Shown(object sender, EventArgs e)
 		{
 			// The form stays hidden while the title is set and the agreement check runs. It is
-			// shown only if that check returns true.
+			// shown only if that check returns true. Setting Visible can raise Shown again, so
+			// this runs once.
+			Shown -= AppForm_Shown;
 			Visible = false;
 			Text = Globals.ApplicationTitle;
 			if (PresentLicenseAgreement() == false)

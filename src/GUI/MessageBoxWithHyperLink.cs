@@ -58,9 +58,9 @@ namespace IxroVik.GUI
         /// browser</param>
         private void SetupMessageContent(string htmlContent)
         {
+            // The document exists only once it has loaded.
+            m_webBrowser.DocumentCompleted += (sender, e) => { m_doc = m_webBrowser.Document; SetupClickHandler(); };
             m_webBrowser.DocumentText = htmlContent;
-            m_doc = m_webBrowser.Document;
-            SetupClickHandler();
         }
 
         /// <summary>
