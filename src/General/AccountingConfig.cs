@@ -151,7 +151,7 @@ namespace IxroVik.General
                     {
                         // We need to extract "14"/"15"/"99" from "Zenvato140.ini"
                         // and compare the new value against the last tested releaseYear.
-                        string majorCodeStr = file.Name.Substring(9, 2);
+                        string majorCodeStr = file.Name.Substring(7, 2);
                         int majorRelease = 0;
 
                         if (int.TryParse(majorCodeStr, out majorRelease) == true)
