@@ -345,12 +345,23 @@ namespace IxroVik.General
 
                 for (int i = 0; i < runningProcesses.Length; i++)
                 {
-                    if (runningProcesses[i].ProcessName.StartsWith(AppConfigs.Instance.Sage50SmartPostingProcessNamePrefix))
+                    string processName;
+                    try
+                    {
+                        processName = runningProcesses[i].ProcessName;
+                    }
+                    catch (InvalidOperationException)
+                    {
+                        // The process has ended since the list was taken, so it is no posting process.
+                        continue;
+                    }
+
+                    if (processName.StartsWith(AppConfigs.Instance.Sage50SmartPostingProcessNamePrefix))
                     {
                         // Reads the year from the four characters starting at index 19 of the
                         // process name. A matching name shorter than 23 characters throws here,
                         // and nothing catches it.
-                        StopSmartPostingService(runningProcesses[i].ProcessName.Substring(19, 4));
+                        StopSmartPostingService(processName.Substring(19, 4));
                     }
                 }
 
