@@ -72,10 +72,9 @@ namespace IxroVik.GUI
         {
             if (iniFileListView.SelectedItems.Count > 0)
             {
-                // Both buttons are enabled only for entries that do not end in ".ini", so the
-                // active file can be neither re-activated nor deleted. This test is
-                // case-sensitive, while the listing filter is not.
-                bool option = !iniFileListView.SelectedItems[0].Text.EndsWith(".ini");
+                // Both buttons are enabled only for entries that do not end in ".ini", in any
+                // letter case, so the active file can be neither re-activated nor deleted.
+                bool option = !iniFileListView.SelectedItems[0].Text.EndsWith(".ini", StringComparison.OrdinalIgnoreCase);
 
                 makeActiveButton.Enabled = option;
                 deleteButton.Enabled = option;
@@ -117,12 +116,12 @@ namespace IxroVik.GUI
             // ".old": B.ini is parked as B.temp, B.old becomes B.ini, and B.temp becomes B.old.
             // The temp copy is made before B.ini is deleted so its contents survive. File.Copy
             // does not overwrite, so a leftover B.temp makes the first step throw, and no file has
-            // been touched yet. Replace removes every case-sensitive occurrence of the base name.
-            // Exceptions are not caught here.
-            if (!selectedListing.Text.EndsWith(".ini"))
+            // been touched yet. The listing only holds names that start with the base name in any
+            // letter case, so the suffix is what follows it. Exceptions are not caught here.
+            if (!selectedListing.Text.EndsWith(".ini", StringComparison.OrdinalIgnoreCase))
             {
                 // Getting the suffix from what would be the currently active file.
-                string suffix = selectedListing.Text.Replace(_iniFileName, "");
+                string suffix = selectedListing.Text.Substring(_iniFileName.Length);
 
                 // First we need to save the current active one away.
                 System.IO.File.Copy(
@@ -173,7 +172,7 @@ namespace IxroVik.GUI
             // method returns true even if every selected entry was skipped.
             for (int i = 0; i < selectedItems.Count; i++)
             {
-                if (!selectedItems[i].Text.EndsWith(".ini"))
+                if (!selectedItems[i].Text.EndsWith(".ini", StringComparison.OrdinalIgnoreCase))
                 {
                     // Deleting the selected ini file.
                     System.IO.File.Delete(

@@ -99,6 +99,30 @@ namespace IxroVik.Tests
 			}
 		}
 
+		[Fact]
+		public void ManageIniFiles_TakesNamesInAnyLetterCase()
+		{
+			using (var machine = new Machine())
+			using (var manage = new ManageINIFilesForm())
+			{
+				string active = machine.Put(Machine.IniFile.Replace(".ini", ".INI"), "DATAPATH=C:\\Active\\");
+				string folder = Path.GetDirectoryName(active);
+				machine.Put(Path.Combine(folder, Path.GetFileName(Machine.IniFile).ToUpper().Replace(".INI", ".000")), "DATAPATH=C:\\Copy\\");
+
+				manage.Show();
+				ListView list = Machine.Find<ListView>(manage, "iniFileListView");
+				list.Items.Cast<ListViewItem>().First(i => i.Text.EndsWith(".INI")).Selected = true;
+				Machine.Find<Button>(manage, "makeActiveButton").PerformClick();
+				Machine.Find<Button>(manage, "deleteButton").PerformClick();
+				Assert.Equal(new[] { "DATAPATH=C:\\Active\\", "DATAPATH=C:\\Copy\\" }, Directory.GetFiles(folder).Select(File.ReadAllText).OrderBy(t => t));
+
+				list.Items.Cast<ListViewItem>().First(i => i.Text.EndsWith(".000")).Selected = true;
+				Machine.Find<Button>(manage, "makeActiveButton").PerformClick();
+				Assert.Equal("DATAPATH=C:\\Copy\\", File.ReadAllText(Machine.IniFile));
+				Assert.Equal("DATAPATH=C:\\Active\\", File.ReadAllText(Machine.IniFile.Replace(".ini", ".000")));
+			}
+		}
+
 		/// <summary>
 		/// A company folder holding the given files.
 		/// </summary>
