@@ -153,13 +153,14 @@ namespace IxroVik.FastFixProcedures
         {
             try
             {
-                // The temp file is not deleted afterwards, so each run leaves one .reg file in the
-                // temp folder.
                 string regFile = Path.GetTempFileName();
                 File.WriteAllText(regFile, Properties.Resources.REG_CACHE_AND_LOG);
                 // Success here depends only on regedit starting and exiting. Silent mode reports
                 // no merge errors, so a rejected import still returns true.
-                return MergeReg(regFile, true);
+                bool merged = MergeReg(regFile, true);
+                // MergeReg waits for regedit to exit, so the temp file is no longer needed.
+                File.Delete(regFile);
+                return merged;
             }
             catch (Exception)
             {

@@ -452,6 +452,7 @@ namespace IxroVik.GUI
 		{
 			AboutForm about = new AboutForm();
 			about.ShowDialog();
+			about.Dispose();
 		}
 		/// <summary>
 		/// **** HELP has not been implemented.

@@ -131,6 +131,7 @@ namespace IxroVik.GUI
 		{
 			ManageINIFilesForm manageINIFilesForm = new ManageINIFilesForm();
 			manageINIFilesForm.ShowDialog();
+			manageINIFilesForm.Dispose();
 		}
 
 		private void cancelButton_Click(object sender, EventArgs e)

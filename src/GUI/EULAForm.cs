@@ -119,9 +119,9 @@ namespace IxroVik.GUI
 			// Clears any selection and puts the caret at the start, so the box opens scrolled to
 			// the top with nothing highlighted.
 			eulaTextBox.Select(0, 0);
-			// Focus is asked for on Disagree rather than Agree, keeping a stray Enter or Space
-			// away from acceptance.
-			disagreeButton.Focus();
+			// Disagree rather than Agree starts active, keeping a stray Enter or Space away from
+			// acceptance. The form is not visible yet, so Focus would be ignored here.
+			ActiveControl = disagreeButton;
 		}
 
 		/// <summary>
