@@ -13,13 +13,9 @@ namespace IxroVik.FastFixProcedures
     /// </summary>
     public abstract class RepairProcedure
     {
-        /// <summary>
-        /// SUCCESSFUL is the name AppForm compares with; it is the same value as Success.
-        /// </summary>
         public enum ResultCode
         {
             Success,
-            SUCCESSFUL = Success,
             Failed,
             ConflictingProcessesRunning
         }

@@ -307,7 +307,7 @@ namespace IxroVik.GUI
 					RepairProcedure.ResultCode result = _uninstallPervasiveProcedure.Start();
 					EnableControls(true);
 					// Update the fix result.
-					if (result == RepairProcedure.ResultCode.SUCCESSFUL)
+					if (result == RepairProcedure.ResultCode.Success)
 					{
 						_fastFixProcedures[currRow].Status = "Successful";
 						fixOptionsDataGridView.Rows[currRow].Cells[(int)GridColumn.FIX_STATUS].Value = _fastFixProcedures[currRow].Status;
@@ -344,7 +344,7 @@ namespace IxroVik.GUI
 					RepairProcedure.ResultCode result =_installPervasiveProcedure.Start();
 					EnableControls(true);
 					// Update the fix result.
-					if (result == RepairProcedure.ResultCode.SUCCESSFUL)
+					if (result == RepairProcedure.ResultCode.Success)
 					{
 						_fastFixProcedures[currRow].Status = "Successful";
 						fixOptionsDataGridView.Rows[currRow].Cells[(int)GridColumn.FIX_STATUS].Value = _fastFixProcedures[currRow].Status;
@@ -392,7 +392,7 @@ namespace IxroVik.GUI
 						RepairProcedure.ResultCode result = _createNewLocalDatapathProcedure.Start();
 						// Update the UI now that the fix has finished.
 						EnableControls(true);
-						if (result == RepairProcedure.ResultCode.SUCCESSFUL)
+						if (result == RepairProcedure.ResultCode.Success)
 						{
 							_fastFixProcedures[currRow].Status = "Successful";
 							fixOptionsDataGridView.Rows[currRow].Cells[(int)GridColumn.FIX_STATUS].Value = _fastFixProcedures[currRow].Status;
