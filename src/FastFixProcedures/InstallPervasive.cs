@@ -41,7 +41,7 @@ namespace IxroVik.FastFixProcedures
 
             // An existing installation counts as success, so rerunning the repair never reinstalls
             // the engine or reapplies settings.
-            if (IxroVik.General.SystemTools.ActianZenIsInstalled)
+            if (SystemTools.ActianZenIsInstalled)
             {
                 LogMessage("");
                 LogMessage("Actian Zen is already installed.");
@@ -53,7 +53,7 @@ namespace IxroVik.FastFixProcedures
             // Passing false keeps the cursor on the same line, so "OK" or "FAILED" lands after the
             // step label.
             LogMessage("Checking operating system... ", false);
-            if (!IxroVik.General.AccountingConfig.OperatingSystemIsSupported)
+            if (!AccountingConfig.OperatingSystemIsSupported)
             {
                 LogMessage("FAILED");
                 LogMessage("Your operating system is not supported.");
@@ -68,7 +68,7 @@ namespace IxroVik.FastFixProcedures
             LogMessage("OK");
 
             LogMessage("Checking accounting application... ", false);
-            if (!IxroVik.General.AccountingConfig.AccountingApplicationIsSupported)
+            if (!AccountingConfig.AccountingApplicationIsSupported)
             {
                 LogMessage("FAILED");
                 LogMessage("This version of the tool does not work with your accounting application.");
@@ -78,11 +78,9 @@ namespace IxroVik.FastFixProcedures
             }
             LogMessage("OK");
 
-            var result = ResultCode.Failed;
-
             // Runs before the installer so it does not start while those processes hold the
             // engine's files.
-            result = EnsureConflictingProcessesAreNotRunning();
+            var result = EnsureConflictingProcessesAreNotRunning();
             if (result != ResultCode.Success) return result;
 
             LogMessage("Installing Actian Zen as a service... ", false);
@@ -141,7 +139,7 @@ namespace IxroVik.FastFixProcedures
             {
                 // Only Failed shows the dialog; a non-success result from the process check is
                 // returned without one.
-                IxroVik.GUI.AppMessageBox.Show(Properties.Resources.Install_ActianZen_Failed, MessageBoxIcon.Hand);
+                AppMessageBox.Show(Properties.Resources.Install_ActianZen_Failed, MessageBoxIcon.Hand);
             }
 
             return result;
@@ -250,7 +248,7 @@ namespace IxroVik.FastFixProcedures
 
                 if (processStopped)
                 {
-                    if (!IxroVik.General.SystemTools.ActianZenIsInstalled)
+                    if (!SystemTools.ActianZenIsInstalled)
                         throw new Exception("Actian Zen installation failed.");
 
                     // Busy-waits with no delay or timeout, so the thread spins forever if the bin
@@ -344,7 +342,7 @@ namespace IxroVik.FastFixProcedures
             try
             {
                 LogMessage("Attempting to start Actian Zen... ", false);
-                IxroVik.General.AccountingConfig.StartActianZen();
+                AccountingConfig.StartActianZen();
 
                 if (!AccountingConfig.ActianZenIsRunning)
                 {
@@ -370,7 +368,7 @@ namespace IxroVik.FastFixProcedures
             try
             {
                 LogMessage("Attempting to start SmartPosting... ", false);
-                IxroVik.General.AccountingConfig.StartAllSmartPostingServices();
+                AccountingConfig.StartAllSmartPostingServices();
 
                 if (!AccountingConfig.SmartPostingIsRunning)
                 {

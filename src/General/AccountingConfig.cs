@@ -225,9 +225,9 @@ namespace IxroVik.General
             {
                 try
                 {
-                    System.Diagnostics.Process[] runningProcesses = Process.GetProcesses();
+                    Process[] runningProcesses = Process.GetProcesses();
 
-                    foreach (System.Diagnostics.Process process in runningProcesses)
+                    foreach (Process process in runningProcesses)
                     {
                         if (process.ProcessName.StartsWith(AppConfigs.Instance.Sage50SmartPostingProcessNamePrefix))
                         {
@@ -280,9 +280,9 @@ namespace IxroVik.General
 
         public static bool IsProcessRunning(string targetProcessName)
         {
-            System.Diagnostics.Process[] runningProcesses = Process.GetProcesses();
+            Process[] runningProcesses = Process.GetProcesses();
 
-            foreach (System.Diagnostics.Process process in runningProcesses)
+            foreach (Process process in runningProcesses)
             {
                 // Prefix match, case-sensitive, so "X" also matches "X2018".
                 if (process.ProcessName.StartsWith(targetProcessName))
