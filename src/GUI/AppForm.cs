@@ -294,7 +294,7 @@ namespace IxroVik.GUI
 					// Rows and list indexing below throws.
 					for (currRow = 0; currRow < _fastFixProcedures.Count; currRow++)
 					{
-						if ((_fastFixProcedures[currRow]).ID == "UninstallPervasive")
+						if (_fastFixProcedures[currRow].ID == "UninstallPervasive")
 							break;
 					}
 					// Update the Status cell in the GridView.
@@ -333,7 +333,7 @@ namespace IxroVik.GUI
 					int currRow = 0;
 					for (currRow = 0; currRow < _fastFixProcedures.Count; currRow++)
 					{
-						if ((_fastFixProcedures[currRow]).ID == "InstallPervasive")
+						if (_fastFixProcedures[currRow].ID == "InstallPervasive")
 							break;
 					}
 					// Update the Status cell in the GridView.

@@ -215,7 +215,7 @@ namespace IxroVik.GUI
                     // line.
                     lvi.SubItems.Add(
                         General.AccountingConfig.GetDatapathFromFile(iniFiles[i]));
-                    lvi.SubItems.Add((lastModifiedAt));
+                    lvi.SubItems.Add(lastModifiedAt);
                 }
             }
 
